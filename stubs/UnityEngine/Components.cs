@@ -28,10 +28,17 @@ namespace UnityEngine {
 			states[0].Value.time = 0;
 		}
 
+		float pose; // where the object was last posed: a clip that ends rewinds, the object stays put
+
+		public override string ToString() {
+			return states[0].Key + " " + pose.ToString("0.0") + "/" + states[0].Value.length + (isPlaying ? " playing" : "");
+		}
+
 		internal void Advance(float dt) {
 			if (!isPlaying) return;
 			AnimationState s = states[0].Value;
 			s.time += s.speed * dt;
+			pose = System.Math.Clamp(s.time, 0, s.length);
 			if (s.time >= 0 && s.time <= s.length) return;
 			if (s.loop) s.time = s.speed > 0 ? s.time - s.length : s.time + s.length;
 			else Stop();
