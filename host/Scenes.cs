@@ -103,8 +103,8 @@ public static class Scenes {
 		trainSound.AddComponent<TrainSoundScript>();
 		trainSound.AddComponent<AudioSource>().loop = true;
 		Make("TrainHorn", "Untagged", 30, 3, 0).AddComponent<TrainHornSound>().gameObject.AddComponent<AudioSource>();
-		trainSound.audio.clip = new AudioClip { name = "TrainSound" };
-		trainSound.audio.Play(); // the scene's play-on-awake
+		FillBlanks();
+		trainSound.audio.Play(); // the scene's play-on-awake, once its placeholder clip is in
 	}
 
 	static GameObject Make(string name, string tag, float x, float y, float z, Transform parent = null) {

@@ -30,8 +30,8 @@ public class GameTests : System.IDisposable {
 	static GameObject Tagged(string tag, int n = 1) { return GameObject.FindGameObjectsWithTag(tag)[n - 1]; }
 
 	// 1-based number of the first object with that tag that matches, as "walk TAG n" takes it
-	static int First(string tag, System.Func<GameObject, bool> match) {
-		return System.Array.FindIndex(GameObject.FindGameObjectsWithTag(tag), g => match(g)) + 1;
+	static int First(string tag, System.Predicate<GameObject> match) {
+		return System.Array.FindIndex(GameObject.FindGameObjectsWithTag(tag), match) + 1;
 	}
 
 	static PlayerInteractionScript Player { get { return Tagged("Player").GetComponent<PlayerInteractionScript>(); } }
