@@ -627,6 +627,7 @@ public class PlayerInteractionScript : MonoBehaviour {
 		
 		fear = 5.0f;
 		gruffness = 100.0f;
+		penaltyPoints = 0;
 		
 		// Unlock quarters door
 		cabinQuartersDoor.GetComponent<CabinDoorScript>().unlockDoor();

@@ -142,14 +142,22 @@ public class GameTests : System.IDisposable {
 	[Fact]
 	public void PassedLegGoesOnToTheNextStop() {
 		Load("mainLevel");
+		Do("wait 299");
+		Manager.resetTrainCarsForNextLeg();
+		Do("walk CabinWindow 1");
+		Do("key E");
 		Do("walk CabinDetector");
-		EndLeg(true);
+		Do("wait 2");
 		Assert.True(Drawn("label: Inspection Passed. (green)"));
+		Assert.True(Drawn("label: Total Penalties  .....1"));
 		Assert.True(Field<bool>(LadysDoor, "isLocked"));
 		Do("key X");
 		Assert.True(Drawn("label: Ekaterinburg -> Kazan"));
 		Assert.True(Drawn("label: 05:00"));
 		Assert.False(Field<bool>(LadysDoor, "isLocked"));
+		// the next leg's inspection counts only its own penalties
+		EndLeg(true);
+		Assert.True(Drawn("label: Total Penalties  .....0"));
 	}
 
 	[Fact]
