@@ -17,13 +17,13 @@ public class gameEndThinger : MonoBehaviour {
 	
 	void OnGUI(){
 		
-		float menuWidth = Screen.width - 200;
-		float menuHeight = 20;
-		float realMenuWidth = 180;
+		float buttonXpos = Screen.width - 200;
+		float buttonYpos = 20;
+		float buttonWidth = 180;
 		
 		GUI.DrawTextureWithTexCoords(new Rect(0, 0, Screen.width, Screen.height), gameEndTex, new Rect(0.0f, 0.0f, 1.0f, 1.0f));
 		
-		if (GUI.Button(new Rect(menuWidth, menuHeight, realMenuWidth, 32), "MAIN MENU")){
+		if (GUI.Button(new Rect(buttonXpos, buttonYpos, buttonWidth, 32), "MAIN MENU")){
 			Application.LoadLevel("mainMenu");
 		}
 	}
