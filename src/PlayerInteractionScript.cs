@@ -172,9 +172,8 @@ public class PlayerInteractionScript : MonoBehaviour {
 		currentInteractionString = "";
 		
 		// Cast a ray from the center of the camera screen to check for an interaction object
-		Ray interactCheckRay = new Ray();
-		interactCheckRay = Camera.main.ViewportPointToRay(new Vector3(0.5f, 0.5f, 0));
-		RaycastHit hitInfo = new RaycastHit();
+		Ray interactCheckRay = Camera.main.ViewportPointToRay(new Vector3(0.5f, 0.5f, 0));
+		RaycastHit hitInfo;
 		
 		// Found an object
 		if(Physics.Raycast(interactCheckRay, out hitInfo, interactionRange))
